@@ -210,9 +210,9 @@ public class PlayerWheelControler : MonoBehaviour
 
         loadedSceneName = loadedScene.name;
 
-        if (yellowNormalBallActive == true)
+        if (yellowDeafultSpriteActive == true)
         {
-            BallSpriteRenderer.sprite = yellowNormalBall;
+            BallSpriteRenderer.sprite = yellowDeafultSprite;
         }
 
         if (blueDeafultSpriteActive == true)
