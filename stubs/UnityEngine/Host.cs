@@ -29,7 +29,7 @@ namespace UnityEngine
         internal static bool quitRequested;
 
         /// <summary>Frames run since the start; game time is this many steps.</summary>
-        public static long FrameCount { get; private set; }
+        static long frameCount;
 
         /// <summary>False once Application.Quit has ended the run.</summary>
         public static bool Running { get; private set; }
@@ -46,7 +46,7 @@ namespace UnityEngine
         public static void Start(int buildIndex)
         {
             PlayerPrefs.Load();
-            FrameCount = 0;
+            frameCount = 0;
             quitRequested = false;
             sceneToLoad = null;
             Running = true;
@@ -80,19 +80,13 @@ namespace UnityEngine
             contacts?.Invoke();
             Each("Update");
             Each("LateUpdate");
-            FrameCount++;
+            frameCount++;
             foreach (Timer timer in timers.ToArray())
             {
-                if (timer.due > FrameCount || !timers.Contains(timer))
+                if (timer.due > frameCount || !timers.Contains(timer))
                 {
                     continue;
                 }
-                if (timer.destroy != null)
-                {
-                    Remove(timer.destroy);
-                    continue;
-                }
-                Call(timer.owner, timer.method, null);
                 if (timer.every > 0)
                 {
                     timer.due += timer.every;
@@ -100,6 +94,14 @@ namespace UnityEngine
                 else
                 {
                     timers.Remove(timer);
+                }
+                if (timer.destroy != null)
+                {
+                    Remove(timer.destroy);
+                }
+                else
+                {
+                    Call(timer.owner, timer.method, null);
                 }
             }
             if (sceneToLoad != null)
@@ -119,14 +121,14 @@ namespace UnityEngine
 
         internal static void AddTimer(MonoBehaviour owner, string method, float time, float repeat)
         {
-            timers.Add(new Timer { due = FrameCount + Frames(time), every = Frames(repeat), owner = owner, method = method });
+            timers.Add(new Timer { due = frameCount + Frames(time), every = Frames(repeat), owner = owner, method = method });
         }
 
         internal static void Destroy(Object target, float time)
         {
             if (target != null)
             {
-                timers.Add(new Timer { due = FrameCount + Frames(time), destroy = target });
+                timers.Add(new Timer { due = frameCount + Frames(time), destroy = target });
             }
         }
 
