@@ -350,9 +350,9 @@ public class PlayerWheelControler : MonoBehaviour
         // speed is 800 × 0.02 = 16 units per second.
         PlayerWheelRB.velocity = playerMovement * playerSpeed * Time.deltaTime;
 
-        // This block repeats on every physics step while lives stay at or below zero, so LevelFail
-        // is sent again each step.
-        if(UIControler.playerLives <= 0f)
+        // playerDestroyed makes this block, and LevelFail, run once per attempt instead of on every
+        // physics step while lives stay at or below zero.
+        if(UIControler.playerLives <= 0f && playerDestroyed == false)
         {
             Destroy(Player);
             playerDestroyed = true;

@@ -141,9 +141,10 @@ public class SavingAndLoadingSystem : MonoBehaviour
 
         if(GameProgressRestarted == true)
         {
-            // Deletes only the saved data; the static values in memory stay set, and the next
-            // Update could save them again if Quit does not end the app.
+            // Deletes the saved data, then loads the now-empty PlayerPrefs so the static values in
+            // memory are cleared too and a later save cannot write the old progress back.
             PlayerPrefs.DeleteAll();
+            PlayerDataLoad();
 
             GameProgressRestarted = false;
 

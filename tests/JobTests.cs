@@ -58,6 +58,18 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void Job05_ResetProgressHoldsWhereQuitHasNoEffect()
+    {
+        Application.isEditor = true;
+        Restart();
+        Do("click PlayGame", "click LoadLevel1", "touch Level1Finished", "click ReturnToMainMenu");
+        Do("click OpenRestartGameScene", "click RestartGameProgress", "wait 0.1");
+        Assert.True(Host.Running);
+        Assert.Equal(0, LevelSelectionUIController.Level1Completed);
+        Assert.Equal(0, PlayerPrefs.GetInt("Level1Completed"));
+    }
+
+    [Fact]
     public void Job06_StartLevel1ResetsLivesAndSendsLevelStartOnce()
     {
         UIControler.playerLives = 0.5f;

@@ -12,10 +12,13 @@ namespace UnityEngine
         /// <summary>False, as in a player build; a caller may set it to run as in the editor.</summary>
         public static bool isEditor { get; set; }
 
-        /// <summary>Saves PlayerPrefs and ends the run at the end of this frame.</summary>
+        /// <summary>Saves PlayerPrefs and ends the run at the end of this frame; ignored in the editor.</summary>
         public static void Quit()
         {
-            Host.quitRequested = true;
+            if (!isEditor)
+            {
+                Host.quitRequested = true;
+            }
         }
 
         /// <summary>No browser here: the URL is printed.</summary>
